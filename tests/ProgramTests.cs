@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Sys.Tests
+{
+    /// <summary>
+    /// One test a program, each run in a terminal on a new card: a fresh card file for the stand-in.
+    /// </summary>
+    public class ProgramTests : IDisposable
+    {
+        const string Esc = "\u001b";
+        readonly string card = Path.GetTempFileName();
+
+        public void Dispose() => File.Delete(card);
+
+        [Fact]
+        public void DigitalPortWrittenInHexReadsBackOnDoAndDi()
+        {
+            Terminal.Run("004_Sys", card,
+                ("Press any key to write port...", " "),
+                ("Input DO Port Data(00-ff,Hex):", "a5\r"),
+                ("Press any key to write", " "),
+                ("press any key to read back DO data", " "),
+                ("Read back DO port data=a5(Hex)", ""),
+                ("Press any key to read DI", " "),
+                ("DI port data=a5(Hex)", ""),
+                ("Press ESC to quit, Press any key to continue", "x"),
+                ("Input DO Port Data(00-ff,Hex):", "3c\r"),
+                ("Press any key to write", " "),
+                ("press any key to read back DO data", " "),
+                ("Read back DO port data=3c(Hex)", ""),
+                ("Press any key to read DI", " "),
+                ("DI port data=3c(Hex)", ""),
+                ("Press ESC to quit, Press any key to continue", Esc));
+        }
+
+        [Fact]
+        public void DigitalLineWrittenReadsBackOnDoAndDi()
+        {
+            Terminal.Run("002_Sys", card,
+                ("Press any key to write line...", " "),
+                ("Input DO Line(0~7):", "3\r"),
+                ("Input DO Port Data(1/0):", "1\r"),
+                ("DO Line3 data=1, Press any key to write", " "),
+                ("Press any key to read DO", " "),
+                ("Read back DO Line3 data=1(Hex)", ""),
+                ("Press any key to read DI", " "),
+                ("DI Line3 data=1(Hex)", ""),
+                ("Press ESC to quit, Press any key to continue", "x"),
+                ("Input DO Line(0~7):", "3\r"),
+                ("Input DO Port Data(1/0):", "0\r"),
+                ("DO Line3 data=0, Press any key to write", " "),
+                ("Press any key to read DO", " "),
+                ("Read back DO Line3 data=0(Hex)", ""),
+                ("Press any key to read DI", " "),
+                ("DI Line3 data=0(Hex)", ""),
+                ("Press ESC to quit, Press any key to continue", Esc));
+        }
+
+        [Fact]
+        public void PhysicalIndexOverRangeAsksAgainThenIsStoredAndReadBack()
+        {
+            Terminal.Run("003_Sys", card,
+                ("Please Input physical Index[0, 127]:", "200\r"),
+                ("Physical Index is over range", ""),
+                ("Please Input physical Index[0, 127]:", "5\r"),
+                ("按任意键获取物理号", " "),
+                ("Return nPhysical Index=5", " "));
+        }
+
+        [Fact]
+        public void UserIdIsStoredAndReadBack()
+        {
+            Terminal.Run("005_Sys", card,
+                ("Please Input chUserPID:", "LAB-7\r"),
+                ("按任意键获用户ID号", " "),
+                ("Return UserPID Index=LAB-7", " "));
+        }
+
+        [Fact]
+        public void GetInfoShowsTheIndexAndIdStoredOnTheCard()
+        {
+            Terminal.Run("005_Sys", card,
+                ("Please Input chUserPID:", "LAB-7\r"),
+                ("按任意键获用户ID号", " "),
+                ("Return UserPID Index=LAB-7", " "));
+            Terminal.Run("003_Sys", card,
+                ("Please Input physical Index[0, 127]:", "7\r"),
+                ("按任意键获取物理号", " "),
+                ("Return nPhysical Index=7", " "));
+            Terminal.Run("001_Sys", card,
+                ("USB5601_DEV_GetCount Count=1", " "),
+                ("USB5601_DEV_GetVersion", " "),
+                ("USB5601_DEV_GetCurrentIdx LgcId=0 PhysId=7", " "),
+                ("USB5601_DEV_GetSerialNum", " "),
+                ("USB5601_DEV_GetUserPID UserID=LAB-7", " "));
+        }
+    }
+}
