@@ -70,21 +70,18 @@ namespace Sys.Tests
         }
 
         [Fact]
-        public void UserIdIsStoredAndReadBack()
-        {
+        public void UserIdIsStoredAndReadBack() => StoreUserId("LAB-7");
+
+        void StoreUserId(string id) =>
             Terminal.Run("005_Sys", card,
-                ("Please Input chUserPID:", "LAB-7\r"),
+                ("Please Input chUserPID:", id + "\r"),
                 ("按任意键获用户ID号", " "),
-                ("Return UserPID Index=LAB-7", " "));
-        }
+                ("Return UserPID Index=" + id, " "));
 
         [Fact]
         public void GetInfoShowsTheIndexAndIdStoredOnTheCard()
         {
-            Terminal.Run("005_Sys", card,
-                ("Please Input chUserPID:", "LAB-7\r"),
-                ("按任意键获用户ID号", " "),
-                ("Return UserPID Index=LAB-7", " "));
+            StoreUserId("LAB-7");
             Terminal.Run("003_Sys", card,
                 ("Please Input physical Index[0, 127]:", "7\r"),
                 ("按任意键获取物理号", " "),
