@@ -18,45 +18,40 @@ namespace Sys.Tests
         public void DigitalPortWrittenInHexReadsBackOnDoAndDi()
         {
             Terminal.Run("004_Sys", card,
-                ("Press any key to write port...", " "),
-                ("Input DO Port Data(00-ff,Hex):", "a5\r"),
-                ("Press any key to write", " "),
-                ("press any key to read back DO data", " "),
-                ("Read back DO port data=a5(Hex)", ""),
-                ("Press any key to read DI", " "),
-                ("DI port data=a5(Hex)", ""),
-                ("Press ESC to quit, Press any key to continue", "x"),
-                ("Input DO Port Data(00-ff,Hex):", "3c\r"),
-                ("Press any key to write", " "),
-                ("press any key to read back DO data", " "),
-                ("Read back DO port data=3c(Hex)", ""),
-                ("Press any key to read DI", " "),
-                ("DI port data=3c(Hex)", ""),
-                ("Press ESC to quit, Press any key to continue", Esc));
+                [("Press any key to write port...", " "), .. WritePort("a5", "x"), .. WritePort("3c", Esc)]);
         }
+
+        /// <summary>One pass of 004_Sys: writes the port in hex, reads it back on DO and DI.</summary>
+        static (string, string)[] WritePort(string hex, string nextKey) =>
+        [
+            ("Input DO Port Data(00-ff,Hex):", hex + "\r"),
+            ("Press any key to write", " "),
+            ("press any key to read back DO data", " "),
+            ($"Read back DO port data={hex}(Hex)", ""),
+            ("Press any key to read DI", " "),
+            ($"DI port data={hex}(Hex)", ""),
+            ("Press ESC to quit, Press any key to continue", nextKey),
+        ];
 
         [Fact]
         public void DigitalLineWrittenReadsBackOnDoAndDi()
         {
             Terminal.Run("002_Sys", card,
-                ("Press any key to write line...", " "),
-                ("Input DO Line(0~7):", "3\r"),
-                ("Input DO Port Data(1/0):", "1\r"),
-                ("DO Line3 data=1, Press any key to write", " "),
-                ("Press any key to read DO", " "),
-                ("Read back DO Line3 data=1(Hex)", ""),
-                ("Press any key to read DI", " "),
-                ("DI Line3 data=1(Hex)", ""),
-                ("Press ESC to quit, Press any key to continue", "x"),
-                ("Input DO Line(0~7):", "3\r"),
-                ("Input DO Port Data(1/0):", "0\r"),
-                ("DO Line3 data=0, Press any key to write", " "),
-                ("Press any key to read DO", " "),
-                ("Read back DO Line3 data=0(Hex)", ""),
-                ("Press any key to read DI", " "),
-                ("DI Line3 data=0(Hex)", ""),
-                ("Press ESC to quit, Press any key to continue", Esc));
+                [("Press any key to write line...", " "), .. WriteLine(3, 1, "x"), .. WriteLine(3, 0, Esc)]);
         }
+
+        /// <summary>One pass of 002_Sys: writes one DO line, reads it back on DO and DI.</summary>
+        static (string, string)[] WriteLine(int line, int data, string nextKey) =>
+        [
+            ("Input DO Line(0~7):", $"{line}\r"),
+            ("Input DO Port Data(1/0):", $"{data}\r"),
+            ($"DO Line{line} data={data}, Press any key to write", " "),
+            ("Press any key to read DO", " "),
+            ($"Read back DO Line{line} data={data}(Hex)", ""),
+            ("Press any key to read DI", " "),
+            ($"DI Line{line} data={data}(Hex)", ""),
+            ("Press ESC to quit, Press any key to continue", nextKey),
+        ];
 
         [Fact]
         public void PhysicalIndexOverRangeAsksAgainThenIsStoredAndReadBack()

@@ -17,9 +17,9 @@ namespace Sys.Tests
 
         /// <summary>
         /// Walks the dialog: waits for each prompt, after the one before it, then sends its keys.
-        /// Checks that the program ends with exit code 0 and returns all that it printed.
+        /// Checks that the program ends with exit code 0.
         /// </summary>
-        public static string Run(string program, string cardFile, params (string Prompt, string Keys)[] dialog)
+        public static void Run(string program, string cardFile, params (string Prompt, string Keys)[] dialog)
         {
             // The tests run from tests/bin/<configuration>/<framework>/, the program from the same
             // place under its own folder.
@@ -77,7 +77,6 @@ namespace Sys.Tests
             }
             reader.Join();
             Assert.True(process.ExitCode == 0, $"{program} ended with exit code {process.ExitCode}; output:\n{output}");
-            return output.ToString();
         }
     }
 }
