@@ -18,7 +18,8 @@ namespace Sys.Tests
         public void DigitalPortWrittenInHexReadsBackOnDoAndDi()
         {
             Terminal.Run("004_Sys", card,
-                [("Press any key to write port...", " "), .. WritePort("a5", "x"), .. WritePort("3c", Esc)]);
+                [("Press any key to write port...", " "), ("Input DO Port Data(00-ff,Hex):", "\r"), ("Input Error", ""),
+                 .. WritePort("a5", "x"), .. WritePort("3c", Esc)]);
         }
 
         /// <summary>One pass of 004_Sys: writes the port in hex, reads it back on DO and DI.</summary>
@@ -37,7 +38,8 @@ namespace Sys.Tests
         public void DigitalLineWrittenReadsBackOnDoAndDi()
         {
             Terminal.Run("002_Sys", card,
-                [("Press any key to write line...", " "), .. WriteLine(3, 1, "x"), .. WriteLine(3, 0, Esc)]);
+                [("Press any key to write line...", " "), ("Input DO Line(0~7):", "\r"), ("Input Error", ""),
+                 .. WriteLine(3, 1, "x"), .. WriteLine(3, 0, Esc)]);
         }
 
         /// <summary>One pass of 002_Sys: writes one DO line, reads it back on DO and DI.</summary>
@@ -57,6 +59,8 @@ namespace Sys.Tests
         public void PhysicalIndexOverRangeAsksAgainThenIsStoredAndReadBack()
         {
             Terminal.Run("003_Sys", card,
+                ("Please Input physical Index[0, 127]:", "abc\r"),
+                ("Input Error", ""),
                 ("Please Input physical Index[0, 127]:", "200\r"),
                 ("Physical Index is over range", ""),
                 ("Please Input physical Index[0, 127]:", "5\r"),

@@ -40,15 +40,23 @@ namespace Sys
 
             Console.WriteLine("Press any key to write line...\n");
             _getch();
-            ConsoleKeyInfo key;
+            ConsoleKeyInfo key = default;
             do
             {
                 Console.WriteLine("Input DO Line(0~7):");
-                // Convert.ToUInt32 throws on text that is not a non-negative number and, for a
-                // null line, returns 0, so an empty entry writes line 0.
-                nLine = Convert.ToUInt32(Console.ReadLine());
-                Console.WriteLine("Input DO Port Data(1/0):");
-                nDIData = Convert.ToUInt32(Console.ReadLine());
+                // Text that is not a non-negative number, an empty line too, is asked for again.
+                // At end of input the null line converts to 0.
+                try
+                {
+                    nLine = Convert.ToUInt32(Console.ReadLine());
+                    Console.WriteLine("Input DO Port Data(1/0):");
+                    nDIData = Convert.ToUInt32(Console.ReadLine());
+                }
+                catch (Exception)
+                {
+                    Console.WriteLine("Input Error");
+                    continue;
+                }
                 Console.WriteLine("DO Line{0} data={1}, Press any key to write\n", nLine, nDIData);
                 _getch();
                 // Reset each pass because the DI read below switches nPort to the input port.

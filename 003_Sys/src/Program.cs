@@ -29,10 +29,17 @@ namespace Sys
             {
                 Console.WriteLine("Please Input physical Index[0, 127]:");
                 String strInput = Console.ReadLine();
-                // Convert.ToUInt32 throws on text that is not a number or is negative, and nothing
-                // catches it here. If input ends, ReadLine returns null, which converts to 0 and
-                // passes the range check.
-                nPhysicalIdx = Convert.ToUInt32(strInput);
+                // Text that is not a number or is negative is asked for again. If input ends,
+                // ReadLine returns null, which converts to 0 and passes the range check.
+                try
+                {
+                    nPhysicalIdx = Convert.ToUInt32(strInput);
+                }
+                catch (Exception)
+                {
+                    Console.WriteLine("Input Error");
+                    continue;
+                }
                 // 0 to 127 is the accepted range. UInt32 cannot be negative, so only the upper
                 // bound needs a check.
                 if(nPhysicalIdx <= 127)

@@ -29,14 +29,22 @@ namespace Sys
          }
          Console.WriteLine("Press any key to write port...");
          _getch();
-         ConsoleKeyInfo cki;
+         ConsoleKeyInfo cki = default;
          do
          {
             Console.WriteLine("Input DO Port Data(00-ff,Hex):");
             string readStr = Console.ReadLine();      
-            // Throws on empty or non-hex input and on values wider than 32 bits. Values above ff
-            // are passed on unmasked.
-            nPortLines = Convert.ToUInt32(readStr, 16);
+            // Empty or non-hex input and values wider than 32 bits are asked for again. Values
+            // above ff are passed on unmasked.
+            try
+            {
+               nPortLines = Convert.ToUInt32(readStr, 16);
+            }
+            catch (Exception)
+            {
+               Console.WriteLine("Input Error");
+               continue;
+            }
             Console.WriteLine("DO port data={0}(Hex), Press any key to write", readStr);
             _getch();
             // Must be reset every pass because the DI read below leaves nPort at 0.
