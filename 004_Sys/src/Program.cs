@@ -16,7 +16,7 @@ namespace Sys
       {
          IntPtr hDev;// 设备句柄
 
-         uint nPort = 1; // default port
+         uint nPort = USB5601.USB5601_DIO_PORT_DO; // default port
          uint nPortLines = 0;
          // Index 0 with bUsePhysIdx 0 opens the device at logical index 0.
          hDev = USB5601.USB5601_DEV_Create(0, 0);
@@ -47,8 +47,8 @@ namespace Sys
             }
             Console.WriteLine("DO port data={0}(Hex), Press any key to write", readStr);
             _getch();
-            // Must be reset every pass because the DI read below leaves nPort at 0.
-            nPort = 1; // port 1 is for Digital output
+            // Must be reset every pass because the DI read below leaves nPort at the input port.
+            nPort = USB5601.USB5601_DIO_PORT_DO; // port 1 is for Digital output
             USB5601.USB5601_DIO_WritePort(hDev, nPort, nPortLines);
             Console.WriteLine("press any key to read back DO data");
             _getch();
@@ -57,7 +57,7 @@ namespace Sys
             Console.WriteLine("Read back DO port data={0:x}(Hex)", nPortLines);		 
             Console.WriteLine("Press any key to read DI");
             _getch();
-            nPort = 0; // port 0 is for Digital input 
+            nPort = USB5601.USB5601_DIO_PORT_DI; // port 0 is for Digital input 
             USB5601.USB5601_DIO_ReadPort(hDev, nPort, ref nPortLines);
             Console.WriteLine("DI port data={0:x}(Hex)", nPortLines);
             Console.WriteLine("Press ESC to quit, Press any key to continue");

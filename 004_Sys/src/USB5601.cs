@@ -16,8 +16,7 @@ namespace Sys
       public  const int USB5601_AI_MAX_CHANNELS              = 8; // 通道数量
       public  const int USB5601_DIO_MAX_PORTS                = 2; // DIO端口数量
       /// <summary>
-      /// Port 0 is input only and port 1 is output only. Program.cs uses the literal values 0 and
-      /// 1, not these names.
+      /// Port 0 is input only and port 1 is output only.
       /// </summary>
       public  const int USB5601_DIO_PORT_DI                  = 0; // Port0描述符，只支持数字量输入
       public  const int USB5601_DIO_PORT_DO                  = 1; // Port1描述符，只支持数字量输出
