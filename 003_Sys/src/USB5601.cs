@@ -9,8 +9,7 @@ namespace Sys
     {
         #region USB5601 - Globle const
         /// <summary>
-        /// Sizes the 8-element arrays in USB5601_AI_DATA and USB5601_AI_PARAM. SizeConst there is a
-        /// literal 8 and must be changed along with this value.
+        /// Sizes the 8-element arrays in USB5601_AI_DATA and USB5601_AI_PARAM through SizeConst.
         /// </summary>
         public const Int32  USB5601_AI_MAX_CHANNELS  = 8;      // 8 Analog Input Channels 
         public const Int32  USB5601_DIO_MAX_PORTS    = 2;      // 2 DI/DO Channel 
@@ -72,7 +71,7 @@ namespace Sys
         [StructLayout(LayoutKind.Sequential,CharSet = CharSet.Unicode)]
         public struct USB5601_AI_DATA                   //--The Struct Size = 224 btyes
         {
-            [MarshalAs(UnmanagedType.ByValArray,SizeConst=8)] 
+            [MarshalAs(UnmanagedType.ByValArray,SizeConst=USB5601_AI_MAX_CHANNELS)] 
             public USB5601_AI_CH_DATA[]     CHData;
         }
 
@@ -86,7 +85,7 @@ namespace Sys
             public UInt32       nFirstChannel;           // First Channel:
                                                          // nSampChanCount is 8 then set to 0
             public UInt32       nSampChanCount;          // Sample Channel Count：8-8 Channels
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = USB5601_AI_MAX_CHANNELS)]
             public UInt32[]     nSampleRange;            // Sample Range：All Channel: 0x00-0xf
                                                          // if nSampleRange[i]==0xff, then Current Range(nSampleRange[i]) Is Not Sampled
             public UInt32       nReserved0;

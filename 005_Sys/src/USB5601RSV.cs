@@ -151,7 +151,7 @@ namespace Sys
     public class USB5601
     {
         /// <summary>
-        /// Eight analog channels, which is why the fixed arrays below use SizeConst = 8.
+        /// Eight analog channels, which also sizes the fixed arrays below through SizeConst.
         /// </summary>
         public const int USB5601_AI_MAX_CHANNELS            = (8);
         public const int USB5601_DIO_MAX_PORTS              = (2);
@@ -206,7 +206,7 @@ namespace Sys
             /// Fixed inline array of 8 entries (8 × 32 = 256 bytes); the managed array must have
             /// exactly 8 elements before the struct is passed by ref.
             /// </summary>
-            [MarshalAs (UnmanagedType.ByValArray, SizeConst = 8)]
+            [MarshalAs (UnmanagedType.ByValArray, SizeConst = USB5601_AI_MAX_CHANNELS)]
             public USB5601_AI_CH_DATA[]     CHData;
         }
 
@@ -222,7 +222,7 @@ namespace Sys
             /// <summary>
             /// Must be allocated with 8 elements before marshalling or the call fails.
             /// </summary>
-            [MarshalAs (UnmanagedType.ByValArray, SizeConst = 8)]
+            [MarshalAs (UnmanagedType.ByValArray, SizeConst = USB5601_AI_MAX_CHANNELS)]
             public uint[]                   nSampleRange;
             public uint                     nReserved0;
             public uint                     nReserved1;
