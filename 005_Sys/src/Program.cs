@@ -50,7 +50,7 @@ namespace Sys
                 {
                     // GetString decodes all 16 bytes, so trailing zero padding is included in the
                     // printed text.
-                    System.Console.WriteLine("Return UserPID Index=" +"{0}", System.Text.Encoding.Default.GetString( chUserPID));
+                    System.Console.WriteLine("Return UserPID Index={0}", System.Text.Encoding.Default.GetString( chUserPID));
                 }
             _getch();
 
