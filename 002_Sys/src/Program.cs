@@ -18,7 +18,7 @@ namespace Sys
 
         static void Main(string[] args)
         {
-            IntPtr hTask;
+            IntPtr hDevice;
             UInt32 nPort;
             UInt32 nLine;
             UInt32 nDIData;
@@ -28,10 +28,10 @@ namespace Sys
             nDIData = 1;
             // Opens device index 0 as a logical index, since the second argument is 0 rather than
             // a physical-index flag.
-            hTask = USB5601.USB5601_DEV_Create(0, 0);
+            hDevice = USB5601.USB5601_DEV_Create(0, 0);
             // An invalid handle is reported as -1, not zero, so only that value is treated as
             // failure.
-            if (hTask == (IntPtr)(-1))
+            if (hDevice == (IntPtr)(-1))
             {
                 Console.WriteLine("CreateDevice Error..........");
                 _getch();
@@ -61,13 +61,13 @@ namespace Sys
                 _getch();
                 // Reset each pass because the DI read below switches nPort to the input port.
                 nPort = USB5601.USB5601_DIO_PORT_DO;
-                USB5601.USB5601_DIO_WriteLine(hTask, nPort, nLine, nDIData);
+                USB5601.USB5601_DIO_WriteLine(hDevice, nPort, nLine, nDIData);
 
                 Console.WriteLine("Press any key to read DO\n");
                 _getch();
                 // The read-back overwrites nDIData, so the value shown is what the card reports,
                 // not what was entered.
-                USB5601.USB5601_DIO_ReadLine(hTask, nPort, nLine, ref nDIData);
+                USB5601.USB5601_DIO_ReadLine(hDevice, nPort, nLine, ref nDIData);
                 Console.WriteLine("Read back DO Line{0} data={1}(Hex)\n", nLine, nDIData);
 
                 Console.WriteLine("Press any key to read DI\n");
@@ -76,14 +76,14 @@ namespace Sys
                 // Cleared first so a read that leaves the output untouched does not show the
                 // earlier DO value.
                 nDIData = 0;
-                USB5601.USB5601_DIO_ReadLine(hTask, nPort, nLine, ref nDIData);
+                USB5601.USB5601_DIO_ReadLine(hDevice, nPort, nLine, ref nDIData);
                 Console.WriteLine("DI Line{0} data={1:x}(Hex)\n", nLine, nDIData);
                 Console.WriteLine("Press ESC to quit, Press any key to continue\n");
                 key = Console.ReadKey();
             } while (key.Key != ConsoleKey.Escape);
             // Release reports failure as 0, the opposite convention from the -1 handle check
             // above.
-            if (USB5601.USB5601_DEV_Release(hTask) == 0)
+            if (USB5601.USB5601_DEV_Release(hDevice) == 0)
             {
                 Console.WriteLine("USB5601_DEV_Release Error\n");
                 _getch();
